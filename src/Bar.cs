@@ -10,6 +10,11 @@ public float barDisplay; //current progress
 	public Vector2 pos = new Vector2(25,25); //the position of the GUI on the screen
 	public Vector2 size = new Vector2(155,25); //the size of the GUI
 	private float checkPonit;
+	public int onCheckpiont; //checkpoint flag, set by the checkpoint the player stands on
+	public Texture2D image; //the crosshair
+	public CharacterController player; //the player's character controller
+	public GameObject Play; //the player
+	public Globals globals; //holds the saved checkpoint
 
 
 
@@ -32,7 +37,7 @@ void OnGUI(){
 			GUI.EndGroup ();
 		}
 		//crosshair
-		GUI.DrawTexture(new Rect(Screen.width/2 - image.width/2, Screen.height/2 - image.height/2, image.width/2, image.height/2), image);
+		GUI.DrawTexture(new Rect(Screen.width/2 - image.width/2, Screen.height/2 - image.height/2, image.width, image.height), image);
 		//draw the background (frame) of the bar
 		GUI.BeginGroup (new Rect (pos.x, pos.y,size.x,size.y));
 		GUI.Box (new Rect (0,0, size.x,size.y),"Stamina");

@@ -4,6 +4,8 @@ public partial class Box_Move_X : MonoBehaviour {
 	public float movmentSpeed = 1; //current speed
 	public float minMove = 0.75f; //min speed
 	public float maxMove = 2; //max speed
+	public CharacterController Player; //the player's character controller
+	int movePos; //direction the box moves at
 	 void OnCollisionEnter (Collision collison ) {
 			movmentSpeed*=-1; //reverses direction	
 		}

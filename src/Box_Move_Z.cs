@@ -5,6 +5,8 @@ public partial class Box_Move_Z : MonoBehaviour {
 	public float movmentSpeed = 1; //current speed
 	public float minMove = 0.75f; //min speed
 	public float maxMove = 2; //max speed
+	public CharacterController player; //the player's character controller
+	int movePos; //direction the box moves at
 	
 	void Awake () {
 		// The integer Random.Range leaves out its upper bound, so this is 0 or 1. A 0 starts the

@@ -6,6 +6,8 @@ public partial class Box_Move_Z_Fast : MonoBehaviour {
 	public float movmentSpeed = 1; //current speed
 	public float minMove = 0.75f; //min speed
 	public float maxMove = 3; //Max speed
+	public CharacterController player; //the player's character controller
+	int movePos; //direction the box moves at
 	
 	void Awake () {
 		// The integer Random.Range leaves out its upper bound, so this is 0 or 1. A 0 starts the

@@ -3,6 +3,7 @@ using UnityEngine;
 public partial class Box_Rotate : MonoBehaviour {
 	
 public float movmentSpeed = 20; //speed of rotation
+public CharacterController Player; //the player's character controller
 
 	// Use this for initialization
 	void Start () {

@@ -7,6 +7,9 @@ public partial class Box_Sound : MonoBehaviour {
 	public float maxPitch=1.25f; //maximum pitch
 	public float minVol=0.5F; //minimum volume
 	public float maxVol=1.0F; //maximum volume
+	public AudioClip crash; //crash sound
+	AudioSource sound; //source of sound
+	float vol; //volume of the crash
 	
 	
 	// Use this for initialization

@@ -5,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public class Globals : MonoBehaviour
 {
+	public Vector3 checkPoint; //the saved checkpoint
+
 	// Use this for initialization
 	void Start () {
 	

@@ -19,6 +19,10 @@ public float upDownRange=45; // limits camera movment
 private float vertivalRotation=0; //rotation of the player camera
 public float jumpSpeed=5; //jump speed
  bool playerIsGrounded=true; //player grounded bool
+AudioSource sound; //source of sound
+CharacterController characterController; //character controller
+public float vertivalVelocity; //vertical speed
+public AudioClip sjump; //jump sound
 
 
 	

@@ -2,6 +2,10 @@ using UnityEngine;
 
 public partial class Reset_Lvl : MonoBehaviour {
 
+	public GameObject Play; //the player
+	public Globals globals; //holds the saved checkpoint
+	public Player playScript; //the player's script
+
 	// Use this for initialization
 	void Start () {
 	

@@ -1,6 +1,9 @@
 	using UnityEngine;
 
 	public partial class Stamina_1 : MonoBehaviour {
+	float posX, posY, posZ; //checkpoint position
+	public Bar staminaBar; //the stamina bar
+	public Globals globals; //holds the saved checkpoint
 
 	// Use this for initialization
 	void Start () {

@@ -1,6 +1,10 @@
 using UnityEngine;
 
 public partial class Stamina_5 : MonoBehaviour {
+	float posX, posY, posZ; //checkpoint position
+	public Bar staminaBar; //the stamina bar
+	public Globals globals; //holds the saved checkpoint
+	bool spanPlayer; //checkpoint used to initially position the player
 
 	// Use this for initialization
 	void Start () {

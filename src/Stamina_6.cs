@@ -1,6 +1,10 @@
 using UnityEngine;
 
 public partial class Stamina_6 : MonoBehaviour {
+	float posX, posY, posZ; //checkpoint position
+	public Bar staminaBar; //the stamina bar
+	public Globals globals; //holds the saved checkpoint
+	bool spanPlayer; //checkpoint used to initially position the player
 	
 	// Use this for initialization
 	void Start () {
@@ -20,7 +24,7 @@ public partial class Stamina_6 : MonoBehaviour {
 			globals.checkPoint.x = posX; //new checkpoint position x
 			globals.checkPoint.y = posY; //new checkpoint position y
 			globals.checkPoint.z = posZ; //new checkpoint position z
-			staminaBar.onCheckpiont = 5;
+			staminaBar.onCheckpiont = 6;
 		}
 		
 		
