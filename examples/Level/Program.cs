@@ -12,8 +12,8 @@ void Print(string step) {
 	Console.WriteLine($"player {level.playerObject.transform.position} facing {MathF.Atan2(facing.x, facing.z) * 180 / MathF.PI:F1} deg, camera pitch {MathF.Asin(-look.y) * 180 / MathF.PI:F1} deg, grounded {level.controller.isGrounded}, cursor locked {Screen.lockCursor} shown {Screen.showCursor}");
 	Console.WriteLine($"stamina {level.bar.barDisplay:F3}, saved checkpoint {level.globals.checkPoint}, checkpoint flag {level.bar.onCheckpiont}");
 	Console.WriteLine("HUD: " + string.Join("; ", GUI.drawn.Select(d => $"{d.text} {d.rect}")));
-	foreach (GameObject o in Engine.objects.Where(o => o.GetComponent<AudioSource>() != null))
-		foreach (var shot in o.GetComponent<AudioSource>().shots) Console.WriteLine($"sound on {o.name}: {shot.clip.name} volume {shot.volume:F2} pitch {shot.pitch:F2}");
+	foreach (AudioSource source in Engine.objects.Select(o => o.GetComponent<AudioSource>()).Where(s => s != null))
+		foreach (var shot in source.shots) Console.WriteLine($"sound on {source.name}: {shot.clip.name} volume {shot.volume:F2} pitch {shot.pitch:F2}");
 	Console.WriteLine($"boxes: X {level.boxX.transform.position} speed {level.boxX.movmentSpeed:F2}; X fast {level.boxXFast.transform.position} speed {level.boxXFast.movmentSpeed:F2}; "
 		+ $"Z {level.boxZ.transform.position} speed {level.boxZ.movmentSpeed:F2}; Z fast {level.boxZFast.transform.position} speed {level.boxZFast.movmentSpeed:F2}; "
 		+ $"rotating box facing {level.boxRotate.transform.rotation * new Vector3(0, 0, 1)}");
