@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Bar : MonoBehaviour {
+public class Bar : MonoBehaviour {
 	
 /// <summary>
 /// Ranges from 1 (full) down to 0 (empty); it scales the filled width, so 0.5 fills 77.5 of the

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Box_Move_X : MonoBehaviour {
+public class Box_Move_X : MonoBehaviour {
 	public float movmentSpeed = 1; //current speed
 	public float minMove = 0.75f; //min speed
 	public float maxMove = 2; //max speed

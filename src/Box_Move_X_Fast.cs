@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Box_Move_X_Fast : MonoBehaviour {
+public class Box_Move_X_Fast : MonoBehaviour {
 	
 
 	public float movmentSpeed = 1; //current speed

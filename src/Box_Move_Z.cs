@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Box_Move_Z : MonoBehaviour {
+public class Box_Move_Z : MonoBehaviour {
 	
 	public float movmentSpeed = 1; //current speed
 	public float minMove = 0.75f; //min speed

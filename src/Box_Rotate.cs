@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Box_Rotate : MonoBehaviour {
+public class Box_Rotate : MonoBehaviour {
 	
 public float movmentSpeed = 20; //speed of rotation
 public CharacterController Player; //the player's character controller

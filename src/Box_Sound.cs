@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Box_Sound : MonoBehaviour {
+public class Box_Sound : MonoBehaviour {
 
 	
 	public float minPitch=0.75f; //minimum pitch

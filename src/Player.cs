@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Player : MonoBehaviour {
+public class Player : MonoBehaviour {
 	void Start(){
 
 		sound = GetComponent<AudioSource>(); //gets the source of sound

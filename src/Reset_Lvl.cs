@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Reset_Lvl : MonoBehaviour {
+public class Reset_Lvl : MonoBehaviour {
 
 	public GameObject Play; //the player
 	public Globals globals; //holds the saved checkpoint

@@ -1,6 +1,6 @@
 	using UnityEngine;
 
-	public partial class Stamina_1 : MonoBehaviour {
+	public class Stamina_1 : MonoBehaviour {
 	float posX, posY, posZ; //checkpoint position
 	public Bar staminaBar; //the stamina bar
 	public Globals globals; //holds the saved checkpoint

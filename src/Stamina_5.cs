@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class Stamina_5 : MonoBehaviour {
+public class Stamina_5 : MonoBehaviour {
 	float posX, posY, posZ; //checkpoint position
 	public Bar staminaBar; //the stamina bar
 	public Globals globals; //holds the saved checkpoint
