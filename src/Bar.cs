@@ -9,7 +9,7 @@ public class Bar : MonoBehaviour {
 public float barDisplay; //current progress
 	public Vector2 pos = new Vector2(25,25); //the position of the GUI on the screen
 	public Vector2 size = new Vector2(155,25); //the size of the GUI
-	private float checkPonit;
+	private float checkPoint;
 	public int onCheckpiont; //checkpoint flag, set by the checkpoint the player stands on
 	public Texture2D image; //the crosshair
 	public CharacterController player; //the player's character controller
@@ -21,7 +21,7 @@ public float barDisplay; //current progress
 
 
 	void Start(){
-		checkPonit = 0;
+		checkPoint = 0;
 		barDisplay = 1;
 
 

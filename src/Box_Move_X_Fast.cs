@@ -8,7 +8,7 @@ public class Box_Move_X_Fast : MonoBehaviour {
 	public float maxMove = 3; //max speed
 	public CharacterController Player; //the player's character controller
 	int movePos; //direction the box moves at
-	void OnCollisionEnter (Collision collison ) {
+	void OnCollisionEnter (Collision collision ) {
 			movmentSpeed*=-1; //reverses direction	
 		}
 	void Awake () {

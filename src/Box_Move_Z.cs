@@ -22,7 +22,7 @@ public class Box_Move_Z : MonoBehaviour {
 		movmentSpeed *= -1; //reverses direction
 	}
 	}
-	 void OnCollisionEnter (Collision collison ) {
+	 void OnCollisionEnter (Collision collision ) {
 	movmentSpeed*=-1; //reverses direction
 	}
 	// Update is called once per frame

@@ -16,7 +16,7 @@ public float movmentSpeed = 5; //movment speed
 public float mouseSens=2; //Sensitivity speed
 
 public float upDownRange=45; // limits camera movment
-private float vertivalRotation=0; //rotation of the player camera
+private float verticalRotation=0; //rotation of the player camera
 public float jumpSpeed=5; //jump speed
  bool playerIsGrounded=true; //player grounded bool
 AudioSource sound; //source of sound
@@ -40,11 +40,11 @@ public AudioClip sjump; //jump sound
 		float rotLeftRight = Input.GetAxis ("Mouse X") * mouseSens;
 		transform.Rotate (0, rotLeftRight, 0);
 
-		vertivalRotation -= Input.GetAxis ("Mouse Y") * mouseSens;
+		verticalRotation -= Input.GetAxis ("Mouse Y") * mouseSens;
 		// Keeps the camera pitch within 45 degrees up or down by default, so the view cannot flip
 		// over.
-		vertivalRotation = Mathf.Clamp (vertivalRotation, -upDownRange, upDownRange);
-		Camera.main.transform.localRotation = Quaternion.Euler (vertivalRotation, 0, 0);
+		verticalRotation = Mathf.Clamp (verticalRotation, -upDownRange, upDownRange);
+		Camera.main.transform.localRotation = Quaternion.Euler (verticalRotation, 0, 0);
 
 //movement
 		float forwardSpeed = Input.GetAxis ("Vertical") * movmentSpeed;
