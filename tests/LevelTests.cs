@@ -1,4 +1,4 @@
-// Each job of the scripts, run through the level as the scene builder makes it.
+// Each feature of the scripts, run through the level as the scene builder makes it.
 using System.Linq;
 using UnityEngine;
 using Xunit;
