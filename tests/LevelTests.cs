@@ -94,7 +94,7 @@ public class LevelTests {
 			checkpoint.SendMessage("OnTriggerStay", level.controller);
 			Near(0.5f + 0.15f / 60, level.bar.barDisplay);
 			Vector3 at = checkpoint.transform.position;
-			Assert.Equal(new Vector3(at.x, -0.8f, at.z), level.globals.checkPoint);
+			Assert.Equal(new Vector3(at.x, Level.groundHeight, at.z), level.globals.checkPoint);
 			Assert.Equal(n, level.bar.onCheckpiont);
 			checkpoint.SendMessage("OnTriggerExit", level.controller);
 			Assert.Equal(0, level.bar.onCheckpiont);
